@@ -280,6 +280,17 @@ namespace Chess {
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
+		public Form1() {
+			InitializeComponent();
+			bP = new BoardAndPieces();
+			currentGame = new ArrayList();
+			AddBoardToGame(ref bP);
+			pM = new PieceMove();
+			Form1_Resize(this, EventArgs.Empty);
+			// lay the board out again once the form has scaled its controls to the font, before it is shown
+			this.Load += new System.EventHandler(this.Form1_Resize);
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -338,6 +349,8 @@ namespace Chess {
 			this.menuItem2.Text = "&View";
 			this.menuFlipBoardItem.Index = 0;
 			this.menuFlipBoardItem.Text = "Flip Board   Ctrl+F";
+			this.menuFlipBoardItem.Shortcut = System.Windows.Forms.Shortcut.CtrlF;
+			this.menuFlipBoardItem.ShowShortcut = false;
 			this.menuFlipBoardItem.Click += new System.EventHandler(this.menuFlipBoardItem_Click);
 			this.startOfGame.Index = 2;
 			this.startOfGame.Text = "|<";
@@ -396,6 +409,20 @@ namespace Chess {
 			for(int i=0;i<32;i++)
 				if(bP.board[i].visible) DrawPiece(g, i);
 		}
+		// paints the names of the files (a-h) and the numbers of the ranks (1-8) in the margin around the squares
+		void PaintNAL(Graphics g, float width) {
+			Font font = new Font(FontFamily.GenericSansSerif, Draw.dC);
+			StringFormat format = new StringFormat();
+			format.Alignment = StringAlignment.Center;
+			format.LineAlignment = StringAlignment.Center;
+			for(int i=0;i<8;i++) {
+				int n = i;
+				if(Draw.dispBoard.flipped) n = 7-i;
+				float c = 2*Draw.dC+i*width+width/2;
+				g.DrawString(((char)('a'+n)).ToString(), font, Brushes.Wheat, c, Draw.picBox1Size-Draw.dC, format);
+				g.DrawString((n+1).ToString(), font, Brushes.Wheat, Draw.dC, Draw.picBox1Size-c, format);
+			}
+		}
 		void DrawPiece(Graphics pg, int i0) {
 			if(bP.board[i0].visible) {
 				switch(bP.board[i0].type) {
@@ -448,6 +475,30 @@ namespace Chess {
 			this.Refresh();
 		}
 
+		private void startOfGame_Click(object sender, System.EventArgs e) {
+			ShowGamePosition(0);
+		}
+
+		private void previousMove_Click(object sender, System.EventArgs e) {
+			ShowGamePosition(bP.moveNr-1);
+		}
+
+		private void nextMove_Click(object sender, System.EventArgs e) {
+			ShowGamePosition(bP.moveNr+1);
+		}
+
+		private void endOfGame_Click(object sender, System.EventArgs e) {
+			ShowGamePosition(currentGame.Count-1);
+		}
+
+		// copies the position after moveNr moves of currentGame into bP, so that the stored game keeps its own arrays
+		void ShowGamePosition(int moveNr) {
+			if(moveNr<0 || moveNr>=currentGame.Count) return;
+			BoardAndPieces tB = (BoardAndPieces) currentGame[moveNr];
+			BoardAndPieces.op_Assign(ref bP, ref tB);
+			this.Refresh();
+		}
+
 		private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			pM.sP.X = (int)((e.X-2*Draw.dC)/width);
 			pM.sP.Y = (int)((Draw.picBox1Size-e.Y-2*Draw.dC)/width);
@@ -474,9 +525,47 @@ namespace Chess {
 			}
 			this.Refresh();
 		}
+
+		private void pictureBox1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
+			if(pM.pieceNrMDown < 0) return;
+			int pNr = pM.pieceNrMDown;
+			pM.pieceNrMDown = -1;
+			Point to = new Point((int)Math.Floor((e.X-2*Draw.dC)/width), (int)Math.Floor((Draw.picBox1Size-e.Y-2*Draw.dC)/width));
+			if(Draw.dispBoard.flipped) {
+				to.X = 7-to.X;
+				to.Y = 7-to.Y;
+			}
+			Point from = pM.sP;
+			bP.board[pNr].pos.X = from.X;
+			bP.board[pNr].pos.Y = from.Y;
+			ArrayList legalChanges = new ArrayList();
+			GenerateLegalMoves(ref bP, new ArrayList(), legalChanges);
+			foreach(BoardChanges legalChange in legalChanges) {
+				if(legalChange.pNr!=pNr || legalChange.pM.to!=to) continue;
+				BoardChanges bC = legalChange;
+				MakeMove(ref bP, ref bC);
+				if(bP.board[pNr].type=='p' && Math.Abs(to.Y-from.Y)==2) {
+					bP.enPassant = true;
+					bP.enPasP = to;
+				}
+				if(bP.board[pNr].type=='K' && Math.Abs(to.X-from.X)==2) {
+					// castling: the rook goes to the square the king passed
+					int xRock = to.X>from.X ? 7 : 0;
+					int rNr = bP.sqBoard[xRock,to.Y].pieceNr;
+					bP.sqBoard[(from.X+to.X)/2,to.Y] = bP.sqBoard[xRock,to.Y];
+					bP.sqBoard[xRock,to.Y].visible = false;
+					bP.board[rNr].pos.X = (from.X+to.X)/2;
+					bP.board[rNr].pieceMovNr++;
+				}
+				AddBoardToGame(ref bP);
+				break;
+			}
+			this.Refresh();
+		}
 		void GenerateLegalMoves(ref BoardAndPieces seedB, ArrayList tLM, ArrayList bChanges) {
 			int i;
 			BoardAndPieces lB = new BoardAndPieces();
+			BoardAndPieces.op_Assign(ref lB, ref seedB);
 			BoardChanges boardChanges = new BoardChanges();
 			for(i=0;i<32;i++) {
 				switch(seedB.board[i].type) {
@@ -505,6 +594,94 @@ namespace Chess {
 		void GenerateQueenMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
 			GenerateBishopMoves(pNr,ref sB,ref lB,t,ref bC,bCh);
 			GenerateRockMoves(pNr,ref sB,ref lB,t,ref bC,bCh);
+		}
+
+		static readonly int[] rockX = {1,-1,0,0}, rockY = {0,0,1,-1};
+		static readonly int[] bishopX = {1,1,-1,-1}, bishopY = {1,-1,1,-1};
+		static readonly int[] knightX = {1,2,2,1,-1,-2,-2,-1}, knightY = {2,1,-1,-2,-2,-1,1,2};
+
+		void GenerateRockMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			GenerateDirectionMoves(pNr,rockX,rockY,true,ref sB,ref lB,t,ref bC,bCh);
+		}
+
+		void GenerateBishopMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			GenerateDirectionMoves(pNr,bishopX,bishopY,true,ref sB,ref lB,t,ref bC,bCh);
+		}
+
+		void GenerateKnightMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			GenerateDirectionMoves(pNr,knightX,knightY,false,ref sB,ref lB,t,ref bC,bCh);
+		}
+
+		void GenerateKingMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			GenerateDirectionMoves(pNr,rockX,rockY,false,ref sB,ref lB,t,ref bC,bCh);
+			GenerateDirectionMoves(pNr,bishopX,bishopY,false,ref sB,ref lB,t,ref bC,bCh);
+			if(sB.board[pNr].pieceMovNr!=0) return;
+			bool color = sB.board[pNr].color;
+			int x = (int) sB.board[pNr].pos.X;
+			int y = (int) sB.board[pNr].pos.Y;
+			// castling: rook pNr-4 on the a-file, rook pNr+3 on the h-file
+			for(int r=0;r<2;r++) {
+				int rNr = pNr-4+7*r;
+				int dir = 2*r-1;
+				bool free = sB.board[rNr].visible && sB.board[rNr].pieceMovNr==0;
+				for(int x0=x+dir;x0!=7*r;x0+=dir)
+					if(sB.sqBoard[x0,y].visible) free = false;
+				if(free && !IsSquareAttacked(ref sB, x, y, color) && !IsSquareAttacked(ref sB, x+dir, y, color))
+					AddMoveIfLegal(pNr,x+2*dir,y,ref sB,ref lB,t,ref bC,bCh);
+			}
+		}
+
+		void GeneratePawnMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			bool color = sB.board[pNr].color;
+			int x = (int) sB.board[pNr].pos.X;
+			int y = (int) sB.board[pNr].pos.Y;
+			int dir = color ? 1 : -1;
+			if(!sB.sqBoard[x,y+dir].visible) {
+				AddMoveIfLegal(pNr,x,y+dir,ref sB,ref lB,t,ref bC,bCh);
+				if(y==(color ? 1 : 6) && !sB.sqBoard[x,y+2*dir].visible) AddMoveIfLegal(pNr,x,y+2*dir,ref sB,ref lB,t,ref bC,bCh);
+			}
+			for(int x0=x-1;x0<=x+1;x0+=2) {
+				if(x0<0 || x0>7) continue;
+				if(sB.sqBoard[x0,y+dir].visible && sB.sqBoard[x0,y+dir].color!=color) AddMoveIfLegal(pNr,x0,y+dir,ref sB,ref lB,t,ref bC,bCh);
+				// en passant: the pawn at enPasP stands beside this one
+				if(sB.enPassant && sB.enPasP.X==x0 && sB.enPasP.Y==y) AddMoveIfLegal(pNr,x0,y+dir,ref sB,ref lB,t,ref bC,bCh);
+			}
+		}
+
+		// steps from the square of piece pNr in each direction (dX[d],dY[d]), on and on when slide, until the edge or a piece
+		void GenerateDirectionMoves(int pNr,int[] dX,int[] dY,bool slide,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			for(int d=0;d<dX.Length;d++) {
+				int x = (int) sB.board[pNr].pos.X;
+				int y = (int) sB.board[pNr].pos.Y;
+				while(true) {
+					x += dX[d];
+					y += dY[d];
+					if(x<0 || x>7 || y<0 || y>7) break;
+					if(sB.sqBoard[x,y].visible && sB.sqBoard[x,y].color==sB.board[pNr].color) break;
+					AddMoveIfLegal(pNr,x,y,ref sB,ref lB,t,ref bC,bCh);
+					if(sB.sqBoard[x,y].visible || !slide) break;
+				}
+			}
+		}
+
+		// makes the move of piece pNr to (x,y) on lB and keeps it when it leaves the mover's own king not attacked;
+		// a pawn reaching the last rank gives one move for each piece it can become
+		void AddMoveIfLegal(int pNr,int x,int y,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			bool color = sB.board[pNr].color;
+			bool promotion = sB.board[pNr].type=='p' && y==(color ? 7 : 0);
+			for(int transformTo = promotion ? 0 : -1; transformTo <= (promotion ? 3 : -1); transformTo++) {
+				bC.pNr = pNr;
+				bC.pM.from = new Point((int) sB.board[pNr].pos.X, (int) sB.board[pNr].pos.Y);
+				bC.pM.to = new Point(x, y);
+				bC.pawnTransformTo = transformTo;
+				MakeMove(ref lB, ref bC);
+				int kNr = color ? 4 : 20;
+				if(!IsSquareAttacked(ref lB, (int) lB.board[kNr].pos.X, (int) lB.board[kNr].pos.Y, color)) {
+					AddChangesToLegalChanges(ref bC, bCh);
+					AddBoardToLegalMoves(ref lB, t);
+				}
+				UnMakeMove(ref lB, ref bC);
+			}
 		}
 
 		bool IsSquareAttacked(ref BoardAndPieces lB, int xK, int yK, bool attackedColor) {
