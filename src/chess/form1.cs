@@ -543,19 +543,19 @@ namespace Chess {
 			foreach(BoardChanges legalChange in legalChanges) {
 				if(legalChange.pNr!=pNr || legalChange.pM.to!=to) continue;
 				BoardChanges bC = legalChange;
-				MakeMove(ref bP, ref bC);
-				if(bP.board[pNr].type=='p' && Math.Abs(to.Y-from.Y)==2) {
-					bP.enPassant = true;
-					bP.enPasP = to;
-				}
 				if(bP.board[pNr].type=='K' && Math.Abs(to.X-from.X)==2) {
-					// castling: the rook goes to the square the king passed
+					// castling: the rook goes to the square the king passes, before MakeMove looks whether the other king is in check
 					int xRock = to.X>from.X ? 7 : 0;
 					int rNr = bP.sqBoard[xRock,to.Y].pieceNr;
 					bP.sqBoard[(from.X+to.X)/2,to.Y] = bP.sqBoard[xRock,to.Y];
 					bP.sqBoard[xRock,to.Y].visible = false;
 					bP.board[rNr].pos.X = (from.X+to.X)/2;
 					bP.board[rNr].pieceMovNr++;
+				}
+				MakeMove(ref bP, ref bC);
+				if(bP.board[pNr].type=='p' && Math.Abs(to.Y-from.Y)==2) {
+					bP.enPassant = true;
+					bP.enPasP = to;
 				}
 				AddBoardToGame(ref bP);
 				break;
