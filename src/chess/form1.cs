@@ -500,8 +500,13 @@ namespace Chess {
 		}
 
 		private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-			pM.sP.X = (int)((e.X-2*Draw.dC)/width);
-			pM.sP.Y = (int)((Draw.picBox1Size-e.Y-2*Draw.dC)/width);
+			// a press while a piece is held (a second button) puts that piece back on its square first
+			if(pM.pieceNrMDown >= 0) {
+				bP.board[pM.pieceNrMDown].pos = pM.sP;
+				this.Refresh();
+			}
+			pM.sP.X = (int)Math.Floor((e.X-2*Draw.dC)/width);
+			pM.sP.Y = (int)Math.Floor((Draw.picBox1Size-e.Y-2*Draw.dC)/width);
 			pM.dP.X = (e.X-2*Draw.dC)/width-pM.sP.X;
 			pM.dP.Y = (Draw.picBox1Size-e.Y-2*Draw.dC)/width-pM.sP.Y;
 			if(Draw.dispBoard.flipped) {

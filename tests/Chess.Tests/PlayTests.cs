@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Chess.Tests {
@@ -79,8 +80,16 @@ namespace Chess.Tests {
 			// off the board in the margin beside a3, where the knight could go, and below it
 			Board.Drag(form, Board.Pixel("b1"), new Point((int) Board.Draw.dC, Board.Pixel("a3").Y));
 			Board.Drag(form, e2, new Point(e2.X, (int) Board.Draw.picBox1Size + 40));
+			// a press on the letter g below the board holds no piece, so the knight on g1 stays
+			Board.Drag(form, new Point(Board.Pixel("g1").X, (int) (Board.Draw.picBox1Size - Board.Draw.dC)), Board.Pixel("f3"));
 			// on a square the pawn cannot reach, a black piece while white moves, a press on an empty square
 			Board.Play(form, "e2e5 e7e5 e4e5");
+			// a second button pressed while the pawn is held over e5 puts it back on e2
+			Point e5 = Board.Pixel("e5");
+			Board.Raise(form.pictureBox1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, e2.X, e2.Y, 0));
+			Board.Raise(form.pictureBox1, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, e5.X, e5.Y, 0));
+			Board.Drag(form, e5, e5);
+			Board.Raise(form.pictureBox1, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, e5.X, e5.Y, 0));
 			Form1.BoardAndPieces position = Board.Position(form);
 			Form1.BoardAndPieces start = new Form1.BoardAndPieces();
 			Assert.True(Form1.BoardAndPieces.op_Equality(ref position, ref start));
