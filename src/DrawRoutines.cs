@@ -475,7 +475,7 @@ public class DrawRoutines
             gr.DrawCurve(pen4, pointArray, 0);
         }
     }
-    public void DrawRock(Graphics gr, float width, float x, float y, bool w)
+    public void DrawRook(Graphics gr, float width, float x, float y, bool w)
     {
         PointF[] pointArray = null;
         int index;

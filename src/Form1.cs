@@ -433,7 +433,7 @@ namespace Chess {
 						Draw.DrawQueen(pg, width, bP.board[i0].pos.X, bP.board[i0].pos.Y, bP.board[i0].color);
 						break;
 					case (sbyte)'r' :
-						Draw.DrawRock(pg, width, bP.board[i0].pos.X, bP.board[i0].pos.Y, bP.board[i0].color);
+						Draw.DrawRook(pg, width, bP.board[i0].pos.X, bP.board[i0].pos.Y, bP.board[i0].color);
 						break;
 					case (sbyte)'b' :
 						Draw.DrawBishop(pg, width, bP.board[i0].pos.X, bP.board[i0].pos.Y, bP.board[i0].color);
@@ -550,10 +550,10 @@ namespace Chess {
 				BoardChanges bC = legalChange;
 				if(bP.board[pNr].type=='K' && Math.Abs(to.X-from.X)==2) {
 					// castling: the rook goes to the square the king passes, before MakeMove looks whether the other king is in check
-					int xRock = to.X>from.X ? 7 : 0;
-					int rNr = bP.sqBoard[xRock,to.Y].pieceNr;
-					bP.sqBoard[(from.X+to.X)/2,to.Y] = bP.sqBoard[xRock,to.Y];
-					bP.sqBoard[xRock,to.Y].visible = false;
+					int xRook = to.X>from.X ? 7 : 0;
+					int rNr = bP.sqBoard[xRook,to.Y].pieceNr;
+					bP.sqBoard[(from.X+to.X)/2,to.Y] = bP.sqBoard[xRook,to.Y];
+					bP.sqBoard[xRook,to.Y].visible = false;
 					bP.board[rNr].pos.X = (from.X+to.X)/2;
 					bP.board[rNr].pieceMovNr++;
 				}
@@ -581,7 +581,7 @@ namespace Chess {
 						if(seedB.turn==seedB.board[i].color && seedB.board[i].visible) GenerateQueenMoves(i, ref seedB, ref lB, tLM, ref boardChanges, bChanges);
 						break;
 					case (sbyte)'r':
-						if(seedB.turn==seedB.board[i].color && seedB.board[i].visible) GenerateRockMoves(i, ref seedB, ref lB, tLM, ref boardChanges, bChanges);
+						if(seedB.turn==seedB.board[i].color && seedB.board[i].visible) GenerateRookMoves(i, ref seedB, ref lB, tLM, ref boardChanges, bChanges);
 						break;
 					case (sbyte)'b':
 						if(seedB.turn==seedB.board[i].color && seedB.board[i].visible) GenerateBishopMoves(i, ref seedB, ref lB, tLM, ref boardChanges, bChanges);
@@ -598,15 +598,15 @@ namespace Chess {
 
 		void GenerateQueenMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
 			GenerateBishopMoves(pNr,ref sB,ref lB,t,ref bC,bCh);
-			GenerateRockMoves(pNr,ref sB,ref lB,t,ref bC,bCh);
+			GenerateRookMoves(pNr,ref sB,ref lB,t,ref bC,bCh);
 		}
 
-		static readonly int[] rockX = {1,-1,0,0}, rockY = {0,0,1,-1};
+		static readonly int[] rookX = {1,-1,0,0}, rookY = {0,0,1,-1};
 		static readonly int[] bishopX = {1,1,-1,-1}, bishopY = {1,-1,1,-1};
 		static readonly int[] knightX = {1,2,2,1,-1,-2,-2,-1}, knightY = {2,1,-1,-2,-2,-1,1,2};
 
-		void GenerateRockMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
-			GenerateDirectionMoves(pNr,rockX,rockY,true,ref sB,ref lB,t,ref bC,bCh);
+		void GenerateRookMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
+			GenerateDirectionMoves(pNr,rookX,rookY,true,ref sB,ref lB,t,ref bC,bCh);
 		}
 
 		void GenerateBishopMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
@@ -618,7 +618,7 @@ namespace Chess {
 		}
 
 		void GenerateKingMoves(int pNr,ref BoardAndPieces sB, ref BoardAndPieces lB, ArrayList t,ref BoardChanges bC,ArrayList bCh) {
-			GenerateDirectionMoves(pNr,rockX,rockY,false,ref sB,ref lB,t,ref bC,bCh);
+			GenerateDirectionMoves(pNr,rookX,rookY,false,ref sB,ref lB,t,ref bC,bCh);
 			GenerateDirectionMoves(pNr,bishopX,bishopY,false,ref sB,ref lB,t,ref bC,bCh);
 			if(sB.board[pNr].pieceMovNr!=0) return;
 			bool color = sB.board[pNr].color;
