@@ -401,9 +401,9 @@ namespace Chess {
 			for(int i=0;i<8;i++) 
 				for(int j=0;j<8;j++) {
 					if(Odd(i+j)) brush=brushOdd; else brush=brushEven;
-					y = i*width+2*Draw.dC;
-					x = Draw.picBox1Size-j*width-2*Draw.dC-width;
-					g.FillRectangle(brush, y, x, width, width);
+					x = i*width+2*Draw.dC;
+					y = Draw.picBox1Size-j*width-2*Draw.dC-width;
+					g.FillRectangle(brush, x, y, width, width);
 				}
 			PaintNAL(g,width);
 			for(int i=0;i<32;i++)
@@ -691,7 +691,7 @@ namespace Chess {
 
 		bool IsSquareAttacked(ref BoardAndPieces lB, int xK, int yK, bool attackedColor) {
 			int x=0,y=0,t;
-			bool white;
+			bool horizontal;
 			int yPawn=0;
 			if(attackedColor) yPawn = yK+1; else yPawn = yK-1;
 			// test if square is attacked by an enemy pawn. We only have to test the two squares in front of us
@@ -719,15 +719,15 @@ namespace Chess {
 				}
 			}
 			for(x=0;x<2;x++) {
-				if(x==0) white=true; else white=false;
+				if(x==0) horizontal=true; else horizontal=false;
 				for(t=-1;t<=1;t+=2) {
 					int n=0;
 					while(true) {
 						n++;
-						if(white) {
+						if(horizontal) {
 							int x0 = xK+t*n;
 							if(x0<0 || x0>7) break;
-							if(lB.sqBoard[x0,yK].visible && white) {
+							if(lB.sqBoard[x0,yK].visible) {
 								if(lB.sqBoard[x0,yK].color==attackedColor) break;
 								if(lB.sqBoard[x0,yK].type=='r' || lB.sqBoard[x0,yK].type=='q') return true;
 								break;
@@ -736,7 +736,7 @@ namespace Chess {
 						else {
 							int y0 = yK+t*n;
 							if(y0<0 || y0>7) break;
-							if(lB.sqBoard[xK,y0].visible && !white) {
+							if(lB.sqBoard[xK,y0].visible) {
 								if(lB.sqBoard[xK,y0].color==attackedColor) break;
 								if(lB.sqBoard[xK,y0].type=='r' || lB.sqBoard[xK,y0].type=='q') return true;
 								break;
@@ -746,7 +746,7 @@ namespace Chess {
 				}
 			}
 			for(x=0;x<2;x++) {
-				if(x==0) white=true; else white=false;
+				if(x==0) horizontal=true; else horizontal=false;
 				for(t=-1;t<=1;t+=2) {
 					for(int n=-1; n<=1;n++) {
 						int x0, y0;
@@ -759,11 +759,11 @@ namespace Chess {
 				}
 			}
 			for(x=0;x<2;x++) {
-				if(x==0) white=true; else white=false;
+				if(x==0) horizontal=true; else horizontal=false;
 				for(t=-1;t<=1;t+=2) {
 					for(int n=-2; n<=2;n+=4) {
 						int x0, y0;
-						if(white) {x0=xK+n; y0=yK+t;}
+						if(horizontal) {x0=xK+n; y0=yK+t;}
 						else {x0=xK+t; y0=yK+n;}
 						if(x0<0 || x0>7 || y0<0 || y0>7) continue;
 						if(lB.sqBoard[x0,y0].visible && lB.sqBoard[x0,y0].color!=attackedColor && lB.sqBoard[x0,y0].type=='k') return true;
@@ -775,38 +775,38 @@ namespace Chess {
 		#region Implement doing a move
 		void MakeMove(ref BoardAndPieces tB, ref BoardChanges bC) {
 			int x,y;
-			int tx = bC.pM.from.X;
-			y = bC.pM.from.Y;
-			x = bC.pM.to.X;
+			int fx = bC.pM.from.X;
+			int fy = bC.pM.from.Y;
+			int tx = bC.pM.to.X;
 			int ty = bC.pM.to.Y;
 			// Captured Piece
-			if(tB.sqBoard[x,ty].visible) {
+			if(tB.sqBoard[tx,ty].visible) {
 				bC.restoreCapturedPiece = true;
-				bC.capturedPNr = tB.sqBoard[x,ty].pieceNr;
+				bC.capturedPNr = tB.sqBoard[tx,ty].pieceNr;
 				tB.board[bC.capturedPNr].visible = false;
 			}
 			bC.restoreCapturedEnPassant = false;
 			// Special Case En Passant
-			if(tB.enPassant && tB.enPasP.X==x && tB.enPasP.Y==y && tB.sqBoard[tx,y].type=='p') {
+			if(tB.enPassant && tB.enPasP.X==tx && tB.enPasP.Y==fy && tB.sqBoard[fx,fy].type=='p') {
 				bC.restoreCapturedEnPassant = true;
-				bC.capturedPNr = tB.sqBoard[x,y].pieceNr;
+				bC.capturedPNr = tB.sqBoard[tx,fy].pieceNr;
 				tB.board[bC.capturedPNr].visible = false;
-				tB.sqBoard[x,y].visible = false;
+				tB.sqBoard[tx,fy].visible = false;
 			}
 			bC.enPassantRestore = tB.enPassant;
 			tB.enPassant = false;
 			bC.enPassantRestorePoint = tB.enPasP;
 			// Move Piece
-			tB.sqBoard[x,ty] = tB.sqBoard[tx,y];
-			tB.sqBoard[tx,y].visible = false;
-			tB.board[bC.pNr].pos.X = x;
+			tB.sqBoard[tx,ty] = tB.sqBoard[fx,fy];
+			tB.sqBoard[fx,fy].visible = false;
+			tB.board[bC.pNr].pos.X = tx;
 			tB.board[bC.pNr].pos.Y = ty;
 			tB.board[bC.pNr].pieceMovNr = tB.board[bC.pNr].pieceMovNr+1;
 			if(bC.pawnTransformTo>=0) {
-				if(bC.pawnTransformTo==0) { tB.sqBoard[x,ty].type = (sbyte) 'q'; tB.board[bC.pNr].type = (sbyte) 'q'; }
-				if(bC.pawnTransformTo==1) { tB.sqBoard[x,ty].type = (sbyte) 'r'; tB.board[bC.pNr].type = (sbyte) 'r'; }
-				if(bC.pawnTransformTo==2) { tB.sqBoard[x,ty].type = (sbyte) 'b'; tB.board[bC.pNr].type = (sbyte) 'b'; }
-				if(bC.pawnTransformTo==3) { tB.sqBoard[x,ty].type = (sbyte) 'k'; tB.board[bC.pNr].type = (sbyte) 'k'; }
+				if(bC.pawnTransformTo==0) { tB.sqBoard[tx,ty].type = (sbyte) 'q'; tB.board[bC.pNr].type = (sbyte) 'q'; }
+				if(bC.pawnTransformTo==1) { tB.sqBoard[tx,ty].type = (sbyte) 'r'; tB.board[bC.pNr].type = (sbyte) 'r'; }
+				if(bC.pawnTransformTo==2) { tB.sqBoard[tx,ty].type = (sbyte) 'b'; tB.board[bC.pNr].type = (sbyte) 'b'; }
+				if(bC.pawnTransformTo==3) { tB.sqBoard[tx,ty].type = (sbyte) 'k'; tB.board[bC.pNr].type = (sbyte) 'k'; }
 			}
 			tB.turn = !tB.turn;
 			tB.moveNr++;
@@ -826,34 +826,33 @@ namespace Chess {
 		void UnMakeMove(ref BoardAndPieces tB,ref BoardChanges bC) {
 			tB.enPassant = bC.enPassantRestore;
 			tB.enPasP = bC.enPassantRestorePoint;
-			int x,y;
-			int tx = bC.pM.from.X;
-			y = bC.pM.from.Y;
-			x = bC.pM.to.X;
+			int fx = bC.pM.from.X;
+			int fy = bC.pM.from.Y;
+			int tx = bC.pM.to.X;
 			int ty = bC.pM.to.Y;
 			// Move Piece back and set some new squares
-			tB.sqBoard[tx,y].visible = true;
-			tB.sqBoard[x,ty].visible = false;
-			tB.board[bC.pNr].pos.X = tx;
-			tB.board[bC.pNr].pos.Y = y;
+			tB.sqBoard[fx,fy].visible = true;
+			tB.sqBoard[tx,ty].visible = false;
+			tB.board[bC.pNr].pos.X = fx;
+			tB.board[bC.pNr].pos.Y = fy;
 			tB.board[bC.pNr].pieceMovNr = tB.board[bC.pNr].pieceMovNr-1;
 			// Captured piece
 			if(bC.restoreCapturedPiece) {
 				tB.board[bC.capturedPNr].visible = true;
-				tB.sqBoard[x,ty].color = tB.board[bC.capturedPNr].color;
-				tB.sqBoard[x,ty].type = tB.board[bC.capturedPNr].type;
-				tB.sqBoard[x,ty].pieceNr = bC.capturedPNr;
-				tB.sqBoard[x,ty].visible = true;
+				tB.sqBoard[tx,ty].color = tB.board[bC.capturedPNr].color;
+				tB.sqBoard[tx,ty].type = tB.board[bC.capturedPNr].type;
+				tB.sqBoard[tx,ty].pieceNr = bC.capturedPNr;
+				tB.sqBoard[tx,ty].visible = true;
 				bC.restoreCapturedPiece = false;
 			}
 			// restore En Passant
 			if(bC.restoreCapturedEnPassant) {
 				tB.board[bC.capturedPNr].visible = true;
-				tB.sqBoard[x,y].visible = true;
+				tB.sqBoard[tx,fy].visible = true;
 				bC.restoreCapturedEnPassant = false;
 			}
 			if(bC.pawnTransformTo>=0 && bC.pawnTransformTo<=3) {
-				tB.sqBoard[tx,y].type = (sbyte) 'p';
+				tB.sqBoard[fx,fy].type = (sbyte) 'p';
 				tB.board[bC.pNr].type = (sbyte) 'p';
 			}
 			tB.turnKingInCheck = bC.restoreTurnKingInCheck;
