@@ -22,17 +22,11 @@ public class DrawRoutines
         Pen pen1;
         Brush brush1;
         Brush brush2;
-        Pen pen2 = null;
-        brush1 = null;
-        brush2 = null;
-        pen1 = null;
-        brush = null;
         size = 33;
         pointArray = new PointF[size];
-        pen2 = new Pen(Color.Black, width / 50.0f);
+        pen1 = new Pen(Color.Black, width / 50.0f);
         brush1 = Brushes.White;
         brush2 = Brushes.Black;
-        pen1 = pen2;
         if (w)
         {
             brush = brush1;
@@ -107,8 +101,6 @@ public class DrawRoutines
         Brush brush1;
         Pen pen2;
         Pen pen4 = null;
-        pen2 = null;
-        brush1 = null;
         Brush brush2 = null;
         size = 56;
         pointArray = new PointF[size];
@@ -1266,8 +1258,6 @@ public class DrawRoutines
         Pen pen3 = null;
         Brush brush;
         Brush brush1 = null;
-        brush = null;
-        pointArray2 = null;
         size = 72;
         pointArray = new PointF[size];
         pen1 = new Pen(Color.Black, width / 50.0f);

@@ -385,9 +385,6 @@ namespace Chess {
 			Brush brushOdd = null;
 			Brush brushEven = null;
 			float piecesize;
-			brushOdd = null;
-			brushEven = null;
-			brush = null;
 
 			g = e.Graphics;
 
@@ -864,7 +861,7 @@ namespace Chess {
 
 		void AddBoardToGame(ref BoardAndPieces tB) {
 			BoardAndPieces tCp = new BoardAndPieces();
-			tCp = BoardAndPieces.op_Assign(ref tCp, ref tB);
+			BoardAndPieces.op_Assign(ref tCp, ref tB);
 			// first remove moves that were added but not yet done
 			if(currentGame.Count>tCp.moveNr) currentGame.RemoveRange(tCp.moveNr,currentGame.Count-tCp.moveNr);
 			currentGame.Add(tCp);
@@ -872,14 +869,12 @@ namespace Chess {
 		void AddBoardToLegalMoves(ref BoardAndPieces tB, ArrayList aL) {
 			if(speedTest) {
 				BoardAndPieces tCp = new BoardAndPieces();
-				tCp = BoardAndPieces.op_Assign(ref tCp, ref tB);
+				BoardAndPieces.op_Assign(ref tCp, ref tB);
 				aL.Add(tCp);
 			}
 		}
 		void AddChangesToLegalChanges(ref BoardChanges bC, ArrayList boardCh) {
-			BoardChanges tL = new BoardChanges();
-			tL = bC;
-			boardCh.Add(tL);
+			boardCh.Add(bC);
 		}
 
 		bool TestCurrentBoardAndPieces(BoardAndPieces tBoard) {

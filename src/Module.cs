@@ -14,8 +14,7 @@ namespace Chess {
         public static extern int abs(int p0);
         public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow) {
             System.Windows.Forms.Application.Run(new Chess.Form1());
-            int e = 0;
-            return e;
+            return 0;
         }
     }
 }
