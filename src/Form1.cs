@@ -384,16 +384,16 @@ namespace Chess {
 			Brush brush;
 			Brush brushOdd = null;
 			Brush brushEven = null;
-			float piecesize;
+			float boardsize;
 
 			g = e.Graphics;
 
 			pictureBox1.BackColor = System.Drawing.Color.Maroon;
 			brushEven=Brushes.Peru;
 			brushOdd=Brushes.Wheat;
-			piecesize = Draw.picBox1Size-4*Draw.dC;
-			if( piecesize <= 0 ) return;
-			width = piecesize/8;
+			boardsize = Draw.picBox1Size-4*Draw.dC;
+			if( boardsize <= 0 ) return;
+			width = boardsize/8;
 			float x,y;
 			for(int i=0;i<8;i++) 
 				for(int j=0;j<8;j++) {
